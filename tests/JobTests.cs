@@ -115,7 +115,7 @@ public class JobTests
 		Run(1.5f);
 		Assert.Equal("4", life.timeText.text);
 		Run(5f);
-		Assert.False(gameOver.activeSelf);
+		Assert.True(gameOver.activeSelf);
 	}
 
 	[Fact]

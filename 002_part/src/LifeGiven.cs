@@ -25,7 +25,6 @@ public class LifeGiven : MonoBehaviour
         // The cast truncates, so showtime reaches 0 once endTimer drops below 1. That is about 5
         // seconds after it starts at 6.
         this.showtime = (int)this.endTimer;
-        // showCanvas is never set back to true here, so game over is shown only once.
         if (this.showtime <= 0 && this.showCanvas)
         {
             this.endTimer = 0f;
@@ -44,5 +43,6 @@ public class LifeGiven : MonoBehaviour
     public void OnEnable()
     {
         this.endTimer = 6f;
+        this.showCanvas = true;
     }
 }
