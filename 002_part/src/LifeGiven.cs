@@ -14,8 +14,8 @@ public class LifeGiven : MonoBehaviour
     private void Start()
     {
         this.endTimer = 6f;
-        this.hMenuScript = (MenuScriptCS)GameObject.Find("MenuGroup").GetComponent(typeof(MenuScriptCS));
-        this.hcontrol = (ControllerScriptCS)GameObject.Find("MenuGroup").GetComponent(typeof(ControllerScriptCS));
+        this.hMenuScript = GameObject.Find("MenuGroup").GetComponent<MenuScriptCS>();
+        this.hcontrol = GameObject.Find("MenuGroup").GetComponent<ControllerScriptCS>();
     }
     private void Update()
     {

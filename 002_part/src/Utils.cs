@@ -9,12 +9,12 @@ public class Utils
 	public static float getX(float valX)
 	{
 		float num = valX / 800f * 100f;
-		return num / 100f * (float)Screen.width;
+		return num / 100f * Screen.width;
 	}
 
 	public static float getY(float valY)
 	{
 		float num = valY / 480f * 100f;
-		return num / 100f * (float)Screen.height;
+		return num / 100f * Screen.height;
 	}
 }

@@ -17,7 +17,7 @@ public class busMovement : MonoBehaviour
 			for (int i = 0; i < this.buses.Length; i++)
 			{
 				// Each bus moves along its own local forward axis at speed units per second.
-				this.buses[i].transform.Translate(Vector3.forward * Time.deltaTime * (float)this.speed);
+				this.buses[i].transform.Translate(Vector3.forward * Time.deltaTime * this.speed);
 			}
 		}
 	}
