@@ -37,13 +37,13 @@ public class AIChecking : MonoBehaviour
 
 	private void MoveTowardsTarget(GameObject target)
 	{
-		CharacterController component = base.GetComponent<CharacterController>();
-		Vector3 vector = target.transform.position - base.transform.position;
-		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Quaternion.LookRotation(vector), Time.deltaTime * 5f);
-		float sqrMagnitude = vector.sqrMagnitude;
-		vector = vector.normalized * moveSpeed;
-		vector.y -= gravity * Time.deltaTime;
-		component.Move(vector * Time.deltaTime);
+		CharacterController controller = base.GetComponent<CharacterController>();
+		Vector3 direction = target.transform.position - base.transform.position;
+		base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Quaternion.LookRotation(direction), Time.deltaTime * 5f);
+		float sqrMagnitude = direction.sqrMagnitude;
+		direction = direction.normalized * moveSpeed;
+		direction.y -= gravity * Time.deltaTime;
+		controller.Move(direction * Time.deltaTime);
 		// A waypoint counts as reached within about 0.32 units, since 0.1 is the squared distance.
 		// Reaching the last one disables this component, which stops Update.
 		if (sqrMagnitude < 0.1f && !isComplete)

@@ -42,18 +42,18 @@ public class Exc_LevelSelection : MonoBehaviour
 	{
 	}
 
-	public void OpenLevel(int a)
+	public void OpenLevel(int level)
 	{
 		loading.SetActive(true);
-		Application.LoadLevel(a);
+		Application.LoadLevel(level);
 	}
 
 	/// <summary>
 	/// This only records the level number and does not load a scene.
 	/// </summary>
-	public void OpenLevelb(int a)
+	public void OpenLevelb(int level)
 	{
-		PlayerPrefs.SetInt("Level", a);
+		PlayerPrefs.SetInt("Level", level);
 	}
 
 	public void ButtonBack()

@@ -8,13 +8,13 @@ public class Utils
 	/// </summary>
 	public static float getX(float valX)
 	{
-		float num = valX / 800f * 100f;
-		return num / 100f * Screen.width;
+		float percent = valX / 800f * 100f;
+		return percent / 100f * Screen.width;
 	}
 
 	public static float getY(float valY)
 	{
-		float num = valY / 480f * 100f;
-		return num / 100f * Screen.height;
+		float percent = valY / 480f * 100f;
+		return percent / 100f * Screen.height;
 	}
 }

@@ -16,9 +16,9 @@ public class airInstantiate : MonoBehaviour
 
 	public void airParticles()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.air, base.transform.position, base.transform.rotation) as GameObject;
+		GameObject newAir = UnityEngine.Object.Instantiate(this.air, base.transform.position, base.transform.rotation) as GameObject;
 		// The air prefab must have a Rigidbody.
-		gameObject.GetComponent<Rigidbody>().AddForce(base.transform.forward * 5000f);
+		newAir.GetComponent<Rigidbody>().AddForce(base.transform.forward * 5000f);
 		// Rescheduling makes a one-second loop that lasts until CancelInvoke or destruction.
 		base.Invoke("airParticles", 1f);
 	}

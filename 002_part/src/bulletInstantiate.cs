@@ -21,9 +21,9 @@ public class bulletInstantiate : MonoBehaviour
 
 	public void Shooting()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.bullet, base.transform.position, base.transform.rotation) as GameObject;
+		GameObject newBullet = UnityEngine.Object.Instantiate(this.bullet, base.transform.position, base.transform.rotation) as GameObject;
 		// The bullet prefab must have a Rigidbody, or GetComponent returns null here.
-		gameObject.GetComponent<Rigidbody>().AddForce(base.transform.forward * 10000f);
+		newBullet.GetComponent<Rigidbody>().AddForce(base.transform.forward * 10000f);
 		this.source.PlayOneShot(this.bulletfire);
 		// Rescheduling repeats the shot every 2 seconds until CancelInvoke or destruction.
 		base.Invoke("Shooting", 2f);
