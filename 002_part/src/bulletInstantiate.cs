@@ -33,7 +33,6 @@ public class bulletInstantiate : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2f);
 		this.Shooting();
-		yield break;
 	}
 
 	public void stopcoroutinebullet()
