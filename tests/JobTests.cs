@@ -98,7 +98,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ExtraLifeCountsDownThenShowsGameOverOnce()
+	public void ExtraLifeCountsDownThenShowsGameOverEachTime()
 	{
 		LifeGiven life = ExtraLife();
 		GameObject gameOver = GameObject.Find("MenuGroup").GetComponent<MenuScriptCS>().gameOverMenu;
